@@ -1,0 +1,7 @@
+namespace MyCms.Manage.Banners
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.WebControls.Repeater rpBanners;
+    }
+}

@@ -1,0 +1,19 @@
+using MyCms.BLL;
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+
+namespace MyCms.Manage
+{
+    public partial class Default : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!UserBll.IsLogin)
+            {
+                Response.Redirect("~/Manage/Login.aspx");
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Linq;
+using System.Text;
+
+namespace Common
+{
+    public static class SecretHelper
+    {
+        public static string Encrypt(string input)
+        {
+            System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
+            var buffer = md5.ComputeHash(UTF8Encoding.Default.GetBytes(input));
+            StringBuilder postr = new StringBuilder();
+            for (int i = 0; i < buffer.Length; i++)
+            {
+                postr.Append(buffer[i].ToString("x2"));
+            }
+            return postr.ToString();
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Web;
+
+namespace Common
+{
+    public static class UrlHelper
+    {
+        public static string GetStrParamer(string key)
+        {
+            if (key == string.Empty)
+            {
+                return string.Empty;
+            }
+            if (HttpContext.Current.Request[key] != null)
+            {
+                return HttpContext.Current.Request[key].ToString();
+            }
+            return string.Empty;
+        }
+
+        public static int GetIntParamer(string key)
+        {
+            if (key == string.Empty)
+            {
+                return 0;
+            }
+            if (HttpContext.Current.Request[key] != null)
+            {
+                int retValue = 0;
+                int.TryParse(HttpContext.Current.Request[key].ToString(), out retValue);
+                return retValue;
+            }
+            return 0;
+        }
+    }
+}
