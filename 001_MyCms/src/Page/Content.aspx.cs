@@ -50,13 +50,13 @@ namespace MyCms.Page
                     this.Title = article.Title + " - 示例网.NET技术交流站";
                     path = String.Format("<a href=\"{0}\">{1}</a>", ResolveUrl("~/Page/List.aspx?t=") + article.CategoryID, article.Category.CategoryName);
                     int total = 0;
-                    List<Models.Article> r = articleBll.Query(article.CategoryID, 1, 4, ref total);
+                    List<Models.Article> r = articleBll.Query(article.CategoryID, 1, 4, out total);
                     rpSameCategory.DataSource = r;
                     rpSameCategory.DataBind();
 
                     commentBll = new CommentBll();
                     int count = 0;
-                    List<Models.Comment> cs = commentBll.Query(article.ArticleID, 2, 1, 20, ref count);
+                    List<Models.Comment> cs = commentBll.Query(article.ArticleID, 2, 1, 20, out count);
                     if (cs != null && cs.Any())
                     {
                         phCommentList.Visible = true;

@@ -47,7 +47,7 @@ namespace MyCms.Page
                 if (currT > 0)
                 {
                     categroyBll = new CategoryBll();
-                    List<Models.Article> r = articleBll.Query(currT, p, pagesize, ref totalCount);
+                    List<Models.Article> r = articleBll.Query(currT, p, pagesize, out totalCount);
                     Models.Category c = categroyBll.Query(currT);
                     if (c != null)
                     {
@@ -67,7 +67,7 @@ namespace MyCms.Page
                 {
                     DateTime date = Convert.ToDateTime(currM);
                     DateTime endDate = date.AddMonths(1);
-                    List<Models.Article> r = articleBll.Query(p, pagesize, ref totalCount, date, endDate);
+                    List<Models.Article> r = articleBll.Query(p, pagesize, out totalCount, date, endDate);
                     path = HttpUtility.HtmlEncode(currM);
                     rpList.DataSource = r;
                     rpList.DataBind();
@@ -77,7 +77,7 @@ namespace MyCms.Page
                 }
                 else if (currS != string.Empty)
                 {
-                    List<Models.Article> r = articleBll.Query(currS, p, pagesize, ref totalCount);
+                    List<Models.Article> r = articleBll.Query(currS, p, pagesize, out totalCount);
                     path = "搜索 " + HttpUtility.HtmlEncode(currS) + " 的结果";
                     rpList.DataSource = r;
                     rpList.DataBind();
@@ -88,7 +88,7 @@ namespace MyCms.Page
                 }
                 else if (currK != string.Empty)
                 {
-                    List<Models.Article> r = articleBll.QueryByKeyword(currK, p, pagesize, ref totalCount);
+                    List<Models.Article> r = articleBll.QueryByKeyword(currK, p, pagesize, out totalCount);
                     path = "搜索标签 " + HttpUtility.HtmlEncode(currK) + " 的结果";
                     rpList.DataSource = r;
                     rpList.DataBind();
