@@ -30,7 +30,7 @@ namespace Common
         public static string GetAddressByIP(string ip)
         {
             string address = string.Empty;
-            string url = string.Format("http://api.map.baidu.com/location/ip?ak=YOUR_BAIDU_AK&ip={0}&coor=bd09ll", ip);
+            string url = string.Format(ConfigHelper.GetappSetting("IPLocationUrl", "http://api.map.baidu.com/location/ip?ak=YOUR_BAIDU_AK&ip={0}&coor=bd09ll"), ip);
 
             try
             {

@@ -27,7 +27,7 @@ namespace MyCms.Install
             string rootPath = Server.MapPath("~/");
             try
             {
-                using (FileStream fsRead = new FileStream(rootPath + "install/webconfig.txt", FileMode.Open))
+                using (FileStream fsRead = new FileStream(rootPath + "Install/webconfig.txt", FileMode.Open))
                 {
                     using (StreamReader sr = new StreamReader(fsRead))
                     {

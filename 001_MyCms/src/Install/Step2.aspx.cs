@@ -23,7 +23,7 @@ namespace MyCms.Install
         protected void btnSave_Click(object sender, EventArgs e)
         {
             string rootPath = Server.MapPath("~/");
-            ArrayList sqls = ExecuteSqlFile(rootPath + "install/init.sql");
+            ArrayList sqls = ExecuteSqlFile(rootPath + "Install/init.sql");
             if (sqls.Count > 0)
             {
                 using (MyCmsEntities db = new MyCmsEntities())

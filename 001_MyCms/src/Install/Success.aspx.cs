@@ -14,12 +14,12 @@ namespace MyCms.Install
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-             Response.Redirect(this.Page.ResolveUrl("~/Manage/login.aspx"));
+             Response.Redirect(this.Page.ResolveUrl("~/Manage/Login.aspx"));
         }
 
         protected void Button2_Click(object sender, EventArgs e)
         {
-            Response.Redirect(this.Page.ResolveUrl("~/default.aspx"));
+            Response.Redirect(this.Page.ResolveUrl("~/Default.aspx"));
         }
     }
 }
