@@ -46,7 +46,7 @@ namespace MyCms.BLL
                 // The count is taken before paging, so totalcount is the full match count, not the
                 // page size.
                 totalcount=query.Count();
-                // Pages are 1-based: index 3 with pagesize 10 skips 30 rows. Pinned articles come
+                // Pages are 1-based: index 3 with pagesize 10 skips 20 rows. Pinned articles come
                 // first, then newest by id. An index of 0 gives a negative Skip, which throws.
                 return query.OrderByDescending(a=>a.IsTop).ThenByDescending(a => a.ArticleID).Skip((index - 1)*pagesize).Take(pagesize).ToList();
             }
@@ -230,11 +230,11 @@ namespace MyCms.BLL
                     {
                         foreach (var word in wordlist)
                         {
-                            // A leading comma is added before every entry, so the split always
-                            // yields an empty first item, and it gets counted as a keyword.
+                            // A leading comma is added before every entry; the split leaves the
+                            // empty items out, so they are not counted as keywords.
                             words.AppendFormat(",{0}", word);
                         }
-                        var aword = words.ToString().Split(',');
+                        var aword = words.ToString().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                         if (aword.Length > 0)
                         {
                             foreach (var keyword in aword)

@@ -24,7 +24,7 @@ namespace MyCms.Handler
             if(articles.Any())
             {
                 more.status=true;
-                more.hasmore=pageindexp<(totalcount%10==0?totalcount/10-1:totalcount/10)?true:false;
+                more.hasmore=pageindexp<(totalcount%10==0?totalcount/10:totalcount/10+1)?true:false;
                 foreach (var a in articles)
                 {
                     more.articles.Add(new Article()
