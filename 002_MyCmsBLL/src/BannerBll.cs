@@ -54,6 +54,7 @@ namespace MyCms.BLL
                         model.ImgUrl = banner.ImgUrl;
                         model.Sort = banner.Sort;
                         model.Url = banner.Url;
+                        model.Target = banner.Target;
                         db.SaveChanges();
                     }
                 }
