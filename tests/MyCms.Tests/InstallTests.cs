@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace MyCms.Tests
+{
+    [Collection("site")]
+    public class InstallTests
+    {
+        readonly SiteFixture site;
+
+        public InstallTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void WizardWritesConfigFillsDatabaseAndEndsOnSuccess()
+        {
+            Assert.Equal(new[] { "/Install/Step1.aspx", "/Install/Step2.aspx", "/Install/Success.aspx" }, site.InstallPages.ConvertAll(u => new Uri(u).AbsolutePath));
+            Assert.Contains("data source=|DataDirectory|/MyCms.db", File.ReadAllText(Path.Combine(site.Site, "web.config")));
+            Assert.Equal(1L, site.Sql("select count(*) from Users where LoginID = 'admin' and Password = @p0", site.AdminPassword));
+            Assert.Equal(4L, site.Sql("select count(*) from Navs where NavUrl like @p0", site.BaseUrl + "%"));
+            Assert.Equal("_blank", site.Sql("select Target from Banners where BannerID = 1"));
+            Assert.Equal(2L, site.Sql("select count(*) from Advertisements where Isvalid = 0"));
+            Assert.Equal("Hallo,World!", site.Sql("select Title from Articles where ArticleID = 2"));
+            Assert.Equal("admin@example.com", site.Sql("select Value from WebConfigs where ConfigName = 'Email'"));
+            Assert.Equal(site.BaseUrl, site.Sql("select Value from WebConfigs where ConfigName = 'SiteAddress'"));
+
+            var browser = new Browser(site.BaseUrl);
+            Assert.EndsWith("/Manage/Login.aspx", browser.Post("/Install/Success.aspx", "Button1", "").Url);
+            Assert.EndsWith("/Default.aspx", browser.Post("/Install/Success.aspx", "Button2", "").Url);
+            Assert.Contains("测试站", browser.Html);
+        }
+    }
+}
