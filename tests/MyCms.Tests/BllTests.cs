@@ -28,8 +28,6 @@ namespace MyCms.Tests
 
         protected DatabaseTest()
         {
-            // 第一次连接前载入 SQL Server 函数的替代件，System.Data.SQLite 会自动注册它们
-            typeof(SqlServerFunctions.Convert).Assembly.GetTypes();
             Directory.CreateDirectory(folder);
             AppDomain.CurrentDomain.SetData("DataDirectory", folder);
             foreach (var key in new[] { "WebConfigs", "Banners", "Keywords" })

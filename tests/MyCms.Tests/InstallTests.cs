@@ -21,7 +21,7 @@ namespace MyCms.Tests
             Assert.Contains("data source=|DataDirectory|/MyCms.db", File.ReadAllText(Path.Combine(site.Site, "web.config")));
             Assert.Equal(1L, site.Sql("select count(*) from Users where LoginID = 'admin' and Password = @p0", site.AdminPassword));
             Assert.Equal(4L, site.Sql("select count(*) from Navs where NavUrl like @p0", site.BaseUrl + "%"));
-            Assert.Equal("_blank", site.Sql("select Target from Banners where BannerID = 1"));
+            Assert.Equal("车模", site.Sql("select BannerName from Banners where BannerID = 1"));
             Assert.Equal(2L, site.Sql("select count(*) from Advertisements where Isvalid = 0"));
             Assert.Equal("Hallo,World!", site.Sql("select Title from Articles where ArticleID = 2"));
             Assert.Equal("admin@example.com", site.Sql("select Value from WebConfigs where ConfigName = 'Email'"));

@@ -32,6 +32,12 @@ namespace MyCms.Tests
         public readonly List<string> InstallPages = new List<string>();
         public string AdminPassword = "secret";
 
+        static SiteFixture()
+        {
+            // 本进程第一次连接 SQLite 前载入 SQL Server 函数的替代件，System.Data.SQLite 会自动注册它们
+            typeof(SqlServerFunctions.Convert).Assembly.GetTypes();
+        }
+
         public SiteFixture()
         {
             Site = Path.Combine(temp, "site");
