@@ -22,7 +22,7 @@ namespace MyCms.Tests
             Assert.Equal(1L, site.Sql("select count(*) from Users where LoginID = 'admin' and Password = @p0", site.AdminPassword));
             Assert.Equal(4L, site.Sql("select count(*) from Navs where NavUrl like @p0", site.BaseUrl + "%"));
             Assert.Equal("车模", site.Sql("select BannerName from Banners where BannerID = 1"));
-            Assert.Equal(2L, site.Sql("select count(*) from Advertisements where Isvalid = 0"));
+            Assert.Equal("右侧栏广告,正文下方广告", site.Sql("select group_concat(AdvertisementName) from Advertisements"));
             Assert.Equal("Hallo,World!", site.Sql("select Title from Articles where ArticleID = 2"));
             Assert.Equal("admin@example.com", site.Sql("select Value from WebConfigs where ConfigName = 'Email'"));
             Assert.Equal(site.BaseUrl, site.Sql("select Value from WebConfigs where ConfigName = 'SiteAddress'"));

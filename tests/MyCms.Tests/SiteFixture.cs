@@ -211,8 +211,8 @@ namespace MyCms.Tests
             }
             foreach (Match select in Regex.Matches(Html, "<select name=\"([^\"]+)\".*?</select>", RegexOptions.Singleline))
             {
-                var option = Regex.Match(select.Value, "selected=\"selected\" value=\"([^\"]*)\"|value=\"([^\"]*)\"");
-                form[select.Groups[1].Value] = option.Groups[1].Success ? option.Groups[1].Value : option.Groups[2].Value;
+                var option = Regex.Match(select.Value, "selected=\"selected\" value=\"([^\"]*)\"");
+                form[select.Groups[1].Value] = (option.Success ? option : Regex.Match(select.Value, "value=\"([^\"]*)\"")).Groups[1].Value;
             }
             for (int i = 0; i < fields.Length; i += 2)
             {
