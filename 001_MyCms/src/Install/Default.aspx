@@ -1,7 +1,7 @@
 <%@ Page Language="C#" Inherits="MyCms.Install.Default" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>MyCms 安装向导</title></head>
+<head runat="server"><meta charset="utf-8" /><title>MyCms 安装向导</title></head>
 <body>
 <form id="form1" runat="server">
 <h1>MyCms 安装向导</h1>

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" Inherits="MyCms.Install.Step1" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>MyCms 安装向导 - 数据库</title></head>
+<head runat="server"><meta charset="utf-8" /><title>MyCms 安装向导 - 数据库</title></head>
 <body>
 <form id="form1" runat="server">
 <h1>第一步：数据库</h1>

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" Inherits="MyCms.Install.Step2" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>MyCms 安装向导 - 网站信息</title></head>
+<head runat="server"><meta charset="utf-8" /><title>MyCms 安装向导 - 网站信息</title></head>
 <body>
 <form id="form1" runat="server">
 <h1>第二步：网站信息</h1>

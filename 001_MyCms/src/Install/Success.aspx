@@ -1,7 +1,7 @@
 <%@ Page Language="C#" Inherits="MyCms.Install.Success" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>MyCms 安装完成</title></head>
+<head runat="server"><meta charset="utf-8" /><title>MyCms 安装完成</title></head>
 <body>
 <form id="form1" runat="server">
 <h1>安装成功！</h1>
