@@ -114,23 +114,38 @@ namespace MyCms.Tests
             Assert.DoesNotContain("正文广告", Main("/Page/Content.aspx?id=" + article));
         }
 
+        JObject PostComment(string content, string code)
+        {
+            return JObject.Parse(browser.Send("/Handler/CommentAction.ashx",
+                Encoding.UTF8.GetBytes("aid=1&ct=" + Uri.EscapeDataString(content) + "&vc=" + code), "application/x-www-form-urlencoded").Html);
+        }
+
         [Fact]
         public void CommentNeedsCaptchaAndContentAndIsSavedPendingOrApproved()
         {
-            Func<string, string, JObject> post = (content, code) => JObject.Parse(browser.Send("/Handler/CommentAction.ashx",
-                Encoding.UTF8.GetBytes("aid=1&ct=" + Uri.EscapeDataString(content) + "&vc=" + code), "application/x-www-form-urlencoded").Html);
             browser.Captcha();
-            Assert.Equal("验证码错误", (string)post("内容", "wrong")["returnstr"]);
-            Assert.Equal("信息不全", (string)post("", browser.Captcha())["returnstr"]);
-            var pending = post("待审的评论", browser.Captcha());
+            Assert.Equal("验证码错误", (string)PostComment("内容", "wrong")["returnstr"]);
+            Assert.Equal("信息不全", (string)PostComment("", browser.Captcha())["returnstr"]);
+            var pending = PostComment("待审的评论", browser.Captcha());
             Assert.EndsWith("来自星星的网友：待审的评论", (string)pending["returnstr"]);
             Assert.Equal(1, site.Sql("select Status from Comments where CommentID = @p0", (int)pending["commentid"]));
 
             var admin = site.Login();
             admin.Post("/Manage/WebConfigs/Default.aspx", "chkCommentAuto", "on", "btnSave", "");
-            var approved = post("自动通过的评论", browser.Captcha());
+            var approved = PostComment("自动通过的评论", browser.Captcha());
             admin.Post("/Manage/WebConfigs/Default.aspx", "chkCommentAuto", null, "btnSave", "");
             Assert.Equal(2, site.Sql("select Status from Comments where CommentID = @p0", (int)approved["commentid"]));
+        }
+
+        [Fact]
+        public void CommentIsSignedWithTheCityOfTheForwardedAddress()
+        {
+            browser.ForwardedFor = "198.51.100.7";
+            var located = PostComment("有城市的评论", browser.Captcha());
+            browser.ForwardedFor = "198.18.0.1";
+            var unknown = PostComment("无城市的评论", browser.Captcha());
+            Assert.Equal("上海市网友", site.Sql("select NickName from Comments where CommentID = @p0", (int)located["commentid"]));
+            Assert.Equal("来自星星的网友", site.Sql("select NickName from Comments where CommentID = @p0", (int)unknown["commentid"]));
         }
 
         [Fact]

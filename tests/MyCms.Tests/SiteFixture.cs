@@ -15,7 +15,8 @@ namespace MyCms.Tests
 {
     /// <summary>
     /// 运行中的网站：构建好的站点复制到临时目录，fastcgi-mono-server4 在 nginx 之后，
-    /// 安装向导经由它的表单运行一次。临时副本多一个只供测试的 TestCaptcha.ashx，读出 Session 中的验证码。
+    /// 安装向导经由它的表单运行一次。临时副本多一个只供测试的 TestCaptcha.ashx，读出 Session 中的验证码；
+    /// IP 定位服务的替代件在空闲端口上运行，临时副本的 web.config 模板指向它。
     /// </summary>
     public class SiteFixture : IDisposable
     {
@@ -27,7 +28,7 @@ namespace MyCms.Tests
             "public bool IsReusable { get { return false; } } }";
 
         readonly string temp = Path.Combine(Path.GetTempPath(), "mycms-site-" + Guid.NewGuid().ToString("N"));
-        readonly Process fastcgi;
+        readonly Process fastcgi, ipLocation;
         public readonly string Site, BaseUrl;
         public readonly List<string> InstallPages = new List<string>();
         public string AdminPassword = "secret";
@@ -50,6 +51,10 @@ namespace MyCms.Tests
                 File.Copy(file, file.Replace(SiteSource, Site));
             }
             File.WriteAllText(Path.Combine(Site, "TestCaptcha.ashx"), CaptchaHandler);
+            int ipLocationPort = FreePort();
+            ipLocation = Process.Start(new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IPLocation.exe") + " " + ipLocationPort) { UseShellExecute = false });
+            string template = Path.Combine(Site, "Install", "webconfig.txt");
+            File.WriteAllText(template, File.ReadAllText(template).Replace("http://127.0.0.1:8081/", "http://127.0.0.1:" + ipLocationPort + "/"));
             int port = FreePort(), fastcgiPort = FreePort();
             BaseUrl = "http://127.0.0.1:" + port;
             File.WriteAllText(Path.Combine(temp, "nginx.conf"), File.ReadAllText(Path.Combine(Root, "nginx.conf"))
@@ -73,6 +78,8 @@ namespace MyCms.Tests
             Process.Start("nginx", "-c " + temp + "/nginx.conf -s stop").WaitForExit();
             fastcgi.Kill();
             fastcgi.WaitForExit();
+            ipLocation.Kill();
+            ipLocation.WaitForExit();
             Directory.Delete(temp, true);
         }
 
@@ -129,7 +136,7 @@ namespace MyCms.Tests
     {
         readonly string baseUrl;
         readonly CookieContainer cookies = new CookieContainer();
-        public string Url, Html, ContentType;
+        public string Url, Html, ContentType, ForwardedFor;
         public byte[] Bytes;
         public HttpStatusCode Status;
 
@@ -148,6 +155,10 @@ namespace MyCms.Tests
             var request = (HttpWebRequest)WebRequest.Create(path.StartsWith("http") ? path : baseUrl + path);
             request.CookieContainer = cookies;
             request.Referer = referer;
+            if (ForwardedFor != null)
+            {
+                request.Headers["X-Forwarded-For"] = ForwardedFor;
+            }
             if (body != null)
             {
                 request.Method = "POST";
