@@ -153,23 +153,31 @@ namespace MyCms.Tests
         }
 
         [Fact]
-        public void UploadedFileIsServedFromTheAnsweredUrl()
+        public void UploadedImageIsServedFromTheAnsweredUrlAndAPageIsRefused()
         {
-            byte[] file = Encoding.ASCII.GetBytes("GIF89a uploaded");
-            byte[] body = Encoding.ASCII.GetBytes("--b\r\nContent-Disposition: form-data; name=\"UploadFile\"; filename=\"a.gif\"\r\nContent-Type: image/gif\r\n\r\n")
-                .Concat(file).Concat(Encoding.ASCII.GetBytes("\r\n--b--\r\n")).ToArray();
-            var result = JObject.Parse(site.Login().Send("/Handler/Upload.ashx", body, "multipart/form-data; boundary=b").Html);
+            var admin = site.Login();
+            Func<string, byte[], JObject> upload = (name, file) => JObject.Parse(admin.Send("/Handler/Upload.ashx",
+                Encoding.ASCII.GetBytes("--b\r\nContent-Disposition: form-data; name=\"UploadFile\"; filename=\"" + name + "\"\r\nContent-Type: image/gif\r\n\r\n")
+                .Concat(file).Concat(Encoding.ASCII.GetBytes("\r\n--b--\r\n")).ToArray(), "multipart/form-data; boundary=b").Html);
+            byte[] image = Encoding.ASCII.GetBytes("GIF89a uploaded");
+            var result = upload("a.gif", image);
             Assert.True((bool)result["status"]);
             Assert.StartsWith("/Files/uploads/admin/1_", (string)result["imgurl"]);
-            Assert.Equal(file, new Browser(site.BaseUrl).Get((string)result["imgurl"]).Bytes);
+            Assert.Equal(image, new Browser(site.BaseUrl).Get((string)result["imgurl"]).Bytes);
+            Assert.False((bool)upload("a.aspx", Encoding.ASCII.GetBytes("<%@ Page Language=\"C#\" %>"))["status"]);
+            Assert.Empty(System.IO.Directory.GetFiles(System.IO.Path.Combine(site.Site, "Files", "uploads", "admin"), "*.aspx"));
         }
 
         [Fact]
-        public void ActionWithoutReferrerIsRefused()
+        public void ActionWithoutReferrerOrFromAnotherSiteIsRefused()
         {
-            var admin = site.Login().Get("/Handler/Action.ashx?action=del&target=nav&id=1");
-            Assert.Contains("/Manage/Error.aspx", admin.Url);
-            Assert.Contains("非法请求！", admin.Html);
+            var admin = site.Login();
+            foreach (string referrer in new[] { null, "http://127.0.0.2:9/page.html" })
+            {
+                admin.Get("/Handler/Action.ashx?action=del&target=nav&id=1", referrer);
+                Assert.Contains("/Manage/Error.aspx", admin.Url);
+                Assert.Contains("非法请求！", admin.Html);
+            }
             Assert.Equal(1L, site.Sql("select count(*) from Navs where NavID = 1"));
         }
     }

@@ -27,7 +27,8 @@ namespace MyCms.Handler
             }
             string reurl = string.Empty;
             bool result = false;
-            if (context.Request.UrlReferrer != null)
+            //只接受从本站页面发起的操作，其他网站的链接或图片带来的请求被拒绝
+            if (context.Request.UrlReferrer != null && context.Request.UrlReferrer.Host == context.Request.Url.Host)
             {
                 reurl = context.Request.UrlReferrer.AbsoluteUri;
                 string action = UrlHelper.GetStrParamer("action");

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.SessionState;
 using MyCms.BLL;
@@ -24,7 +25,9 @@ namespace MyCms.Handler
                 {
                     System.IO.Directory.CreateDirectory(folderPath);
                 }
-                if (context.Request.Files.Count > 0)
+                //只接受图片文件，服务器可执行的扩展名（如.aspx）不保存
+                string extension = context.Request.Files.Count > 0 ? System.IO.Path.GetExtension(context.Request.Files["UploadFile"].FileName).ToLower() : string.Empty;
+                if (new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(extension))
                 {
                     string filename = string.Format("{0}_{1}_{2}",UserBll.UserInfo.UserID,DateTime.Now.Ticks.ToString(),System.IO.Path.GetExtension(context.Request.Files["UploadFile"].FileName));
                     context.Request.Files["UploadFile"].SaveAs(folderPath + filename);
