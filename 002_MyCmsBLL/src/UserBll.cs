@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Web;
+using Common;
 using MyCms.Models;
 
 namespace MyCms.BLL
@@ -27,6 +28,8 @@ namespace MyCms.BLL
 
         public static bool Login(string loginId, string password)
         {
+            //数据库中保存的是密码的散列值
+            password = SecretHelper.Encrypt(password);
             using (var db = new MyCmsEntities())
             {
                 var user = db.Users.FirstOrDefault(u => u.LoginID == loginId && u.Password == password);
@@ -45,12 +48,13 @@ namespace MyCms.BLL
 
         public static bool ChangePassword(int userId, string oldPassword, string newPassword)
         {
+            oldPassword = SecretHelper.Encrypt(oldPassword);
             using (var db = new MyCmsEntities())
             {
                 var user = db.Users.FirstOrDefault(u => u.UserID == userId && u.Password == oldPassword);
                 if (user != null)
                 {
-                    user.Password = newPassword;
+                    user.Password = SecretHelper.Encrypt(newPassword);
                     db.SaveChanges();
                 }
                 return user != null;

@@ -19,7 +19,7 @@ namespace MyCms.Tests
         {
             Assert.Equal(new[] { "/Install/Step1.aspx", "/Install/Step2.aspx", "/Install/Success.aspx" }, site.InstallPages.ConvertAll(u => new Uri(u).AbsolutePath));
             Assert.Contains("data source=|DataDirectory|/MyCms.db", File.ReadAllText(Path.Combine(site.Site, "web.config")));
-            Assert.Equal(1L, site.Sql("select count(*) from Users where LoginID = 'admin' and Password = @p0", site.AdminPassword));
+            Assert.Equal(1L, site.Sql("select count(*) from Users where LoginID = 'admin' and Password = @p0", Common.SecretHelper.Encrypt(site.AdminPassword)));
             Assert.Equal(4L, site.Sql("select count(*) from Navs where NavUrl like @p0", site.BaseUrl + "%"));
             Assert.Equal("车模", site.Sql("select BannerName from Banners where BannerID = 1"));
             Assert.Equal("右侧栏广告,正文下方广告", site.Sql("select group_concat(AdvertisementName) from Advertisements"));

@@ -10,6 +10,7 @@ using System.Collections;
 using System.Data.Entity;
 using CommonHelper = Common.CacheHelper;
 using System.IO;
+using Common;
 
 namespace MyCms.Install
 {
@@ -35,7 +36,7 @@ namespace MyCms.Install
                             db.Database.ExecuteSqlCommand(sql.ToString());
                         }
                         //初始化管理员
-                        db.Users.Add(new User(){LoginID="admin",Password="111111",Role=1});
+                        db.Users.Add(new User(){LoginID="admin",Password=SecretHelper.Encrypt("111111"),Role=1});
                         db.SaveChanges();
 
                         //网站标题
@@ -69,7 +70,7 @@ namespace MyCms.Install
                         //更新管理员信息
                         User user = db.Users.FirstOrDefault();
                         user.LoginID = admin;
-                        user.Password = password;
+                        user.Password = SecretHelper.Encrypt(password);
                         user.Role = 1;
                         db.SaveChanges();
                         //初始化文章
