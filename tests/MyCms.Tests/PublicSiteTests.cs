@@ -112,6 +112,9 @@ namespace MyCms.Tests
             Assert.Contains("<div class=\"ad2\"><b>正文广告</b></div>", html);
             site.Sql("update Advertisements set Isvalid = 0 where AdvertisementID = 2");
             Assert.DoesNotContain("正文广告", Main("/Page/Content.aspx?id=" + article));
+            site.Sql("delete from Advertisements where AdvertisementID = 2");
+            Assert.Contains("<h1>正文文章</h1>", Main("/Page/Content.aspx?id=" + article));
+            site.Sql("insert into Advertisements (AdvertisementID, AdvertisementName, Code, Isvalid) values (2, '正文下方广告', '', 0)");
         }
 
         JObject PostComment(string content, string code)

@@ -30,7 +30,7 @@ namespace MyCms.Page
             id = UrlHelper.GetIntParamer("id");
             
             Models.Advertisement ad = advertisementBll.Query(2);
-            if (ad.Isvalid)
+            if (ad != null && ad.Isvalid)
             {
                 contentAD = "<div class=\"ad2\">" + ad.Code + "</div>";
             }       
