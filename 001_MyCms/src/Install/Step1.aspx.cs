@@ -46,6 +46,7 @@ namespace MyCms.Install
                         else
                         {
                             ltInfo.Text = "出错了！<br />配置文件模板读取失败，请检查文件完整性和目录是否具有读写权限！";
+                            return;
                         }
                     }
                     using (StreamWriter sw = new StreamWriter(rootPath + "web.config", false))

@@ -160,6 +160,11 @@ namespace MyCms.Install
                     }
                 }
             }
+            //最后一条语句之后没有GO时也要执行
+            if (strSqlString.Trim() != "")
+            {
+                arrySql.Add(strSqlString);
+            }
 
             objReader.Close();
 

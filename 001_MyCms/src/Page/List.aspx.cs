@@ -65,7 +65,11 @@ namespace MyCms.Page
                 }
                 else if (currM != string.Empty)
                 {
-                    DateTime date = Convert.ToDateTime(currM);
+                    DateTime date;
+                    if (!DateTime.TryParse(currM, out date))
+                    {
+                        Response.Redirect("~/Default.aspx");
+                    }
                     DateTime endDate = date.AddMonths(1);
                     List<Models.Article> r = articleBll.Query(p, pagesize, out totalCount, date, endDate);
                     path = HttpUtility.HtmlEncode(currM);
