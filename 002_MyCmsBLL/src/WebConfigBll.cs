@@ -43,6 +43,7 @@ namespace MyCms.BLL
                 {
                     m.Value = value;
                     db.SaveChanges();
+                    CacheHelper.Remove("WebConfigs");//重新缓存
                 }
             }
         }

@@ -119,6 +119,17 @@ namespace MyCms.Tests
         }
     }
 
+    public class WebConfigBllTests : DatabaseTest
+    {
+        [Fact]
+        public void SavedConfigValueIsReadAtOnceThoughTheListWasCached()
+        {
+            Assert.Equal("欢迎访问本站！", WebConfigBll.WebConfigs.First(c => c.ConfigName == "Notice").Value);
+            WebConfigBll.Save("Notice", "新公告");
+            Assert.Equal("新公告", WebConfigBll.WebConfigs.First(c => c.ConfigName == "Notice").Value);
+        }
+    }
+
     public class CommentAndCategoryBllTests : DatabaseTest
     {
         [Fact]
