@@ -26,10 +26,10 @@ namespace MyCms.Handler
                     System.IO.Directory.CreateDirectory(folderPath);
                 }
                 //只接受图片文件，服务器可执行的扩展名（如.aspx）不保存
-                string extension = context.Request.Files.Count > 0 ? System.IO.Path.GetExtension(context.Request.Files["UploadFile"].FileName).ToLower() : string.Empty;
-                if (new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(extension))
+                string extension = context.Request.Files.Count > 0 ? System.IO.Path.GetExtension(context.Request.Files["UploadFile"].FileName) : string.Empty;
+                if (new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(extension, StringComparer.OrdinalIgnoreCase))
                 {
-                    string filename = string.Format("{0}_{1}_{2}",UserBll.UserInfo.UserID,DateTime.Now.Ticks.ToString(),System.IO.Path.GetExtension(context.Request.Files["UploadFile"].FileName));
+                    string filename = string.Format("{0}_{1}_{2}",UserBll.UserInfo.UserID,DateTime.Now.Ticks.ToString(),extension);
                     context.Request.Files["UploadFile"].SaveAs(folderPath + filename);
                     result.status = true; 
                     result.imgurl = "/Files/uploads/" + UserBll.UserInfo.LoginID + "/" + filename;
