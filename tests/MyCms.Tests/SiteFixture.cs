@@ -69,8 +69,14 @@ namespace MyCms.Tests
             }
             InstallPages.Add(browser.Post("/Install/Default.aspx", "btnBegin", "").Url);
             InstallPages.Add(browser.Post("/Install/Step1.aspx", "tbDBAddress", "|DataDirectory|", "tbDBName", "MyCms", "btnSave", "").Url);
-            InstallPages.Add(browser.Post("/Install/Step2.aspx", "tbTitle", "测试站", "tbSiteAddress", BaseUrl, "tbAdmin", "admin",
-                "tbPassword", AdminPassword, "tbEmail", "admin@example.com", "btnSave", "").Url);
+            // Step1 写入 web.config 后应用重启：重启前取得的 Step2 表单交给新应用时不被当作回发，空白表单又回来，再提交一次
+            int tries = 0;
+            do
+            {
+                browser.Post("/Install/Step2.aspx", "tbTitle", "测试站", "tbSiteAddress", BaseUrl, "tbAdmin", "admin",
+                    "tbPassword", AdminPassword, "tbEmail", "admin@example.com", "btnSave", "");
+            } while (browser.Url.EndsWith("/Install/Step2.aspx") && ++tries < 3);
+            InstallPages.Add(browser.Url);
         }
 
         public void Dispose()
