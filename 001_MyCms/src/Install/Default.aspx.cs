@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using MyCms.BLL;
 using MyCms.Models;
-using CommonHelper = Common.CacheHelper;
 
 namespace MyCms.Install
 {

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using MyCms.BLL;
 using MyCms.Models;
 using System.Text.RegularExpressions;
-using CommonHelper = Common.CacheHelper;
 using System.IO;
 
 namespace MyCms.Install

@@ -8,7 +8,6 @@ using MyCms.BLL;
 using MyCms.Models;
 using System.Collections;
 using System.Data.Entity;
-using CommonHelper = Common.CacheHelper;
 using System.IO;
 using Common;
 
@@ -114,7 +113,7 @@ namespace MyCms.Install
                             AContent = "<p>Hallo,World!</p><p>这是一篇示例文章，欢迎使用晨光CMS！</p>"
                         });
                         db.SaveChanges();
-                        CommonHelper.Remove("WebConfigs");
+                        CacheHelper.Remove("WebConfigs");
                         Response.Redirect("Success.aspx");
                     }
                     catch (Exception ex)
