@@ -63,12 +63,12 @@ namespace MyCms.BLL
                 {
                     // An edit changes only the content, status and nickname; the article link is
                     // left as it was.
-                    var back = db.Comments.FirstOrDefault(c => c.CommentID == model.CommentID);
-                    if (back != null)
+                    var commentdb = db.Comments.FirstOrDefault(c => c.CommentID == model.CommentID);
+                    if (commentdb != null)
                     {
-                        back.CContent = model.CContent;
-                        back.Status = model.Status;
-                        back.NickName = model.NickName;
+                        commentdb.CContent = model.CContent;
+                        commentdb.Status = model.Status;
+                        commentdb.NickName = model.NickName;
                         db.SaveChanges();
                     }
                 }

@@ -4,12 +4,12 @@ namespace Common
     {
         public static int ToInt32(object obj)
         {
-            int intQuestionid = 0;
+            int result = 0;
             if (obj != null)
             {
-                int.TryParse(obj.ToString(), out intQuestionid);
+                int.TryParse(obj.ToString(), out result);
             }
-            return intQuestionid;
+            return result;
         }
 
         public static string ToString(object obj)

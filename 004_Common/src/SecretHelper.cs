@@ -9,12 +9,12 @@ namespace Common
         {
             System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
             var buffer = md5.ComputeHash(UTF8Encoding.Default.GetBytes(input));
-            StringBuilder postr = new StringBuilder();
+            StringBuilder result = new StringBuilder();
             for (int i = 0; i < buffer.Length; i++)
             {
-                postr.Append(buffer[i].ToString("x2"));
+                result.Append(buffer[i].ToString("x2"));
             }
-            return postr.ToString();
+            return result.ToString();
         }
     }
 }

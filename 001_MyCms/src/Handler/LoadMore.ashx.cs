@@ -18,13 +18,13 @@ namespace MyCms.Handler
         {
             More more = new More();
             //取前台传来的页码参数
-            int pageindexp =UrlHelper.GetIntParamer("p");
+            int pageIndex =UrlHelper.GetIntParamer("p");
             int totalcount;
-            List<MyCms.Models.Article>  articles= articleBll.Query(pageindexp , 10,out totalcount);
+            List<MyCms.Models.Article>  articles= articleBll.Query(pageIndex , 10,out totalcount);
             if(articles.Any())
             {
                 more.status=true;
-                more.hasmore=pageindexp<(totalcount%10==0?totalcount/10:totalcount/10+1)?true:false;
+                more.hasmore=pageIndex<(totalcount%10==0?totalcount/10:totalcount/10+1)?true:false;
                 foreach (var a in articles)
                 {
                     more.articles.Add(new Article()

@@ -39,11 +39,11 @@ namespace MyCms.Handler
             using (Bitmap bmp = new Bitmap(121, 40))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
-                using (Brush crossColor = new SolidBrush(Color.FromArgb(79, 137, 205)))
+                using (Brush textBrush = new SolidBrush(Color.FromArgb(79, 137, 205)))
                 using (Font font = new Font("MS Sans Serif", 26, FontStyle.Strikeout, GraphicsUnit.Pixel))
                 {
                     g.Clear(Color.FromArgb(197, 227, 240));
-                    g.DrawString(code, font, crossColor, new Point(18,6));
+                    g.DrawString(code, font, textBrush, new Point(18,6));
                 }
                 using (MemoryStream ms = new MemoryStream())
                 {

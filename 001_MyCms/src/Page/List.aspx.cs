@@ -20,7 +20,7 @@ namespace MyCms.Page
         private int currT;
         private int p;
         protected ArticleBll articleBll;
-        protected CategoryBll categroyBll;
+        protected CategoryBll categoryBll;
         private int totalCount;
         protected Repeater rpList;
 
@@ -46,9 +46,9 @@ namespace MyCms.Page
 
                 if (currT > 0)
                 {
-                    categroyBll = new CategoryBll();
+                    categoryBll = new CategoryBll();
                     List<Models.Article> r = articleBll.Query(currT, p, pagesize, out totalCount);
-                    Models.Category c = categroyBll.Query(currT);
+                    Models.Category c = categoryBll.Query(currT);
                     if (c != null)
                     {
                         path = c.CategoryName;

@@ -53,10 +53,10 @@ namespace MyCms.Manage.Banners
         {
             bannerBll = new BannerBll();
             Banner banner = new Banner { BannerID = bannerid, BannerName = tbBannerName.Text.Trim(), ImgUrl = UrlHelper.GetStrParamer("imgurl"), Sort = ConvertHelper.ToInt32(tbSort.Text.Trim()), Target = tbTarget.Text.Trim(), Url = tbUrl.Text.Trim() };
-            int bannno = bannerBll.Save(banner);
-            if (bannno > 0)
+            int newBannerID = bannerBll.Save(banner);
+            if (newBannerID > 0)
             {
-                Response.Redirect("Default.aspx?bannerid=" + bannno);
+                Response.Redirect("Default.aspx?bannerid=" + newBannerID);
             }
         }
         public AdminMP Master
