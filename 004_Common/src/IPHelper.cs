@@ -9,15 +9,14 @@ namespace Common
     {
         public static string GetIP()
         {
-            string ipAddress = string.Empty;
-            ipAddress = HttpContext.Current.Request.RequestContext.HttpContext.Request.ServerVariables["HTTP_X_FORWARDED_FOR"];
+            string ipAddress = HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"];
             if (string.IsNullOrEmpty(ipAddress))
             {
-                ipAddress = HttpContext.Current.Request.RequestContext.HttpContext.Request.ServerVariables["REMOTE_ADDR"];
+                ipAddress = HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
             }
             if (string.IsNullOrEmpty(ipAddress))
             {
-                ipAddress = HttpContext.Current.Request.RequestContext.HttpContext.Request.UserHostAddress;
+                ipAddress = HttpContext.Current.Request.UserHostAddress;
             }
             if (string.IsNullOrEmpty(ipAddress))
             {

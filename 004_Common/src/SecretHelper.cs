@@ -8,7 +8,7 @@ namespace Common
         public static string Encrypt(string input)
         {
             System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
-            var buffer = md5.ComputeHash(UTF8Encoding.Default.GetBytes(input));
+            var buffer = md5.ComputeHash(Encoding.Default.GetBytes(input));
             StringBuilder result = new StringBuilder();
             for (int i = 0; i < buffer.Length; i++)
             {
