@@ -12,7 +12,7 @@ namespace Common
             }
             if (HttpContext.Current.Request[key] != null)
             {
-                return HttpContext.Current.Request[key].ToString();
+                return HttpContext.Current.Request[key];
             }
             return string.Empty;
         }
@@ -26,7 +26,7 @@ namespace Common
             if (HttpContext.Current.Request[key] != null)
             {
                 int retValue = 0;
-                int.TryParse(HttpContext.Current.Request[key].ToString(), out retValue);
+                int.TryParse(HttpContext.Current.Request[key], out retValue);
                 return retValue;
             }
             return 0;

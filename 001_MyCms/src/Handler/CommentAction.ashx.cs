@@ -63,7 +63,7 @@ namespace MyCms.Handler
                             TCommentID = 0
                         };
                         int cid = commentBll.Save(comment);
-                        result.status = cid > 0 ? true : false;
+                        result.status = cid > 0;
                         result.commentid = cid;
                         result.returnstr = string.Format("{0} {1}：{2}",comment.CreateTime.ToString("yyyy-MM-dd"),comment.NickName,comment.CContent);
                     }

@@ -24,7 +24,7 @@ namespace MyCms.Handler
             if(articles.Any())
             {
                 more.status=true;
-                more.hasmore=pageIndex<(totalcount%10==0?totalcount/10:totalcount/10+1)?true:false;
+                more.hasmore=pageIndex<(totalcount%10==0?totalcount/10:totalcount/10+1);
                 foreach (var a in articles)
                 {
                     more.articles.Add(new Article()

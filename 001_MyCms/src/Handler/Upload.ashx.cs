@@ -29,7 +29,7 @@ namespace MyCms.Handler
                 string extension = context.Request.Files.Count > 0 ? System.IO.Path.GetExtension(context.Request.Files["UploadFile"].FileName) : string.Empty;
                 if (new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(extension, StringComparer.OrdinalIgnoreCase))
                 {
-                    string filename = string.Format("{0}_{1}_{2}",UserBll.UserInfo.UserID,DateTime.Now.Ticks.ToString(),extension);
+                    string filename = string.Format("{0}_{1}_{2}",UserBll.UserInfo.UserID,DateTime.Now.Ticks,extension);
                     context.Request.Files["UploadFile"].SaveAs(folderPath + filename);
                     result.status = true; 
                     result.imgurl = "/Files/uploads/" + UserBll.UserInfo.LoginID + "/" + filename;

@@ -29,7 +29,7 @@ namespace MyCms.Manage
                 string password = TextBox2.Text.Trim();
                 if (!string.IsNullOrEmpty(username) && !string.IsNullOrEmpty(password))
                 {
-                    if (UserBll.Login(TextBox1.Text.Trim(), TextBox2.Text.Trim()))
+                    if (UserBll.Login(username, password))
                     {
                         Response.Redirect("~/Manage/Default.aspx");
                     }

@@ -30,8 +30,8 @@ namespace MyCms.Manage.WebConfigs
                     this.tbEmail.Text = webConfigs.FirstOrDefault(c => c.ConfigName == "Email").Value;
                     this.tbNotice.Text = webConfigs.FirstOrDefault(c => c.ConfigName == "Notice").Value;
                     this.tbCopyRight.Text = webConfigs.FirstOrDefault(c => c.ConfigName == "Copyright").Value;
-                    this.chkFlashOn.Checked = webConfigs.FirstOrDefault(c => c.ConfigName == "FlashOn").Value == "1" ? true : false;
-                    this.chkCommentAuto.Checked = webConfigs.FirstOrDefault(c => c.ConfigName == "CommentAuto").Value == "1" ? true : false;
+                    this.chkFlashOn.Checked = webConfigs.FirstOrDefault(c => c.ConfigName == "FlashOn").Value == "1";
+                    this.chkCommentAuto.Checked = webConfigs.FirstOrDefault(c => c.ConfigName == "CommentAuto").Value == "1";
                     this.logo= webConfigs.FirstOrDefault(c => c.ConfigName == "Logo").Value;
                 }
             }
